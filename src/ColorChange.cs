@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// GuiManager keeps a link to this script and calls nothing on it.
+/// </summary>
+public class ColorChange : MonoBehaviour {
+}
