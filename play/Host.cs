@@ -37,8 +37,7 @@ public static class Host
 		Input.mouseDown = click;
 		Input.mouseUp = click;
 		if (key != null) Input.keys.Add(key.Value);
-		during?.Invoke();
-		Engine.RunFrame();
+		Engine.RunFrame(during);
 		Input.mouseDown = false;
 		Input.mouseUp = false;
 		Input.keys.Clear();

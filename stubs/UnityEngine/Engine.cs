@@ -51,10 +51,10 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// One frame of Time.deltaTime: Start (once), Update, the coroutines that are due, then
-		/// LateUpdate, each on the scripts of active objects.
+		/// One frame of Time.deltaTime: Start (once), the host's events (a button's click), Update,
+		/// the coroutines that are due, then LateUpdate, each on the scripts of active objects.
 		/// </summary>
-		public static void RunFrame()
+		public static void RunFrame(Action events = null)
 		{
 			Time.frameCount++;
 			Time.now += Time.deltaTime;
@@ -66,6 +66,7 @@ namespace UnityEngine
 					Send(b, "Start");
 				}
 			}
+			events?.Invoke();
 			foreach (MonoBehaviour b in Behaviours()) Send(b, "Update");
 			foreach (Coroutine c in coroutines.ToArray())
 			{
