@@ -1084,7 +1084,7 @@ public class PuzzleScript : MonoBehaviour {
 			return;
 		}
 
-		if(LinkItemBox.ItemFlag[2] != 1){
+		if(LinkItemBox.ItemFlag[22] != 1){
 			return;
 		}
 

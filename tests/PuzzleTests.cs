@@ -160,10 +160,15 @@ public class PuzzleTests : GameTest
 		Assert.Equal(1, Flags[10]);
 		Assert.Equal(0, Box.ItemFlag[2]);
 
-		Box.GetItem(2);
+		// The buttons count apples on the icon of item 22, the item they need and spend.
+		Call("PuzzleScript.PushAppleButton", 4);
+		Assert.Equal("0", Puzzle.AppleButtonImage[4].sprite.name);
+		Tap("0/-2");
 		Box.GetItem(22);
 		Call("PuzzleScript.PushAppleButton", 4, 0, 1, 2, 3, 7, 9);
 		Assert.Equal("0", Puzzle.AppleButtonImage[9].sprite.name);
+		Assert.Equal("Item1", Box.ItemBoxObj[0].transform.Find("ItemImage").GetComponent<Image>().sprite.name);
+		Assert.Equal("Apple6", Box.ItemBoxObj[1].transform.Find("ItemImage").GetComponent<Image>().sprite.name);
 		Host.Wait(0.5f);
 		Assert.Equal(0, Flags[62]);
 		Call("PuzzleScript.PushAppleButton", 4, 9);
