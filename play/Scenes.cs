@@ -11,7 +11,7 @@ using UnityEngine.UI;
 public static class Scenes
 {
 	public const string Game = "Game";
-	public const int RoomCount = 65;
+	private const int RoomCount = 65;
 
 	// The children of every room: letters with their "X (1)".."X (4)" copies, digits, the coin.
 	private static readonly string[] RoomChildren = Enumerable.Range('A', 'U' - 'A' + 1)
@@ -139,6 +139,7 @@ public static class Scenes
 		gui.EndFalsObjC = itemBox;
 		gui.TapText = Txt("TapText", hud);
 		gui.TimeText = Txt("TimeText", hud);
+		// A debug build: the play time shows and the debug panel (delete all) is on.
 		gui.DebugObj = Obj("Debug", hud);
 		gui.isDebug = true;
 

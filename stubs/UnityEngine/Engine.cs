@@ -9,12 +9,12 @@ using UnityEngine.SceneManagement;
 namespace UnityEngine
 {
 	/// <summary>
-	/// The host builds a scene while Loading is set, then calls Awaken once and RunFrame for each
-	/// frame. Script messages are private methods, reached by name as the engine does.
+	/// The host calls Clear, builds a scene, then calls Awaken once and RunFrame for each frame.
+	/// Script messages are private methods, reached by name as the engine does.
 	/// </summary>
 	public static class Engine
 	{
-		public static bool Loading;
+		private static bool loading;
 		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 
@@ -24,19 +24,19 @@ namespace UnityEngine
 			SceneManager.roots.Clear();
 			behaviours.Clear();
 			coroutines.Clear();
-			Loading = true;
+			loading = true;
 		}
 
 		/// <summary>Awake and OnEnable for every script on an active object of the new scene.</summary>
 		public static void Awaken()
 		{
-			Loading = false;
+			loading = false;
 			foreach (MonoBehaviour b in Behaviours()) Wake(b);
 		}
 
 		internal static void Enable(GameObject go)
 		{
-			if (Loading) return;
+			if (loading) return;
 			foreach (MonoBehaviour b in Behaviours(go)) Wake(b);
 		}
 
@@ -157,8 +157,7 @@ namespace UnityEngine
 	{
 		public static float deltaTime = 1f / 60f;
 		internal static double now;
-		public static int frameCount;
-		public static float time => (float)now;
+		internal static int frameCount;
 	}
 
 	public enum KeyCode { Escape }

@@ -43,10 +43,7 @@ namespace UnityEngine
 		public Vector3 point;
 	}
 
-	public struct LayerMask
-	{
-		public int value;
-	}
+	public struct LayerMask { }
 
 	/// <summary>There are no colliders, so a ray hits nothing.</summary>
 	public static class Physics
