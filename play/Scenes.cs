@@ -52,9 +52,9 @@ public static class Scenes
 		return Enumerable.Range(0, count).Select(i => Img(prefix + i, parent, "0")).ToArray();
 	}
 
-	private static Text Txt(string name, GameObject parent, bool active = true)
+	private static Text Txt(string name, GameObject parent)
 	{
-		return Obj(name, parent, active).AddComponent<Text>();
+		return Obj(name, parent).AddComponent<Text>();
 	}
 
 	private static Sprite[] Sprites(string prefix, int count)
@@ -177,7 +177,7 @@ public static class Scenes
 		hint.LinkGuiManager = gui;
 		hint.HintText = Txt("HintText", hud);
 		hint.HintPanel = Obj("Hint", panels, false);
-		hint.HintPanelObj = Enumerable.Range(0, 3).Select(i => Img("Page" + i, hint.HintPanel, "Hint")).Select(i => i.gameObject).ToArray();
+		hint.HintPanelObj = Enumerable.Range(0, 3).Select(i => Img("Page" + i, hint.HintPanel, "Hint").gameObject).ToArray();
 		hint.PageText = Txt("PageText", hint.HintPanel);
 		hint.NextButton = Obj("Next", hint.HintPanel);
 		hint.PreButton = Obj("Pre", hint.HintPanel);
