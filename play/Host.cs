@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -74,6 +75,13 @@ public static class Host
 			Console.WriteLine("cannot call " + target + ": " + e.Message);
 			return;
 		}
+		// As in the engine, a button that is not active in the hierarchy can't be pressed.
+		GameObject pressed = (args.FirstOrDefault() as PointerEventData)?.pointerPressRaycast.gameObject ?? args.FirstOrDefault() as GameObject;
+		if (pressed != null && !pressed.activeInHierarchy)
+		{
+			Console.WriteLine(arg + " is hidden");
+			return;
+		}
 		Frame(true, null, () =>
 		{
 			try
@@ -114,7 +122,7 @@ public static class Host
 		if (gui != null)
 		{
 			int[] flags = gui.LinkChangeRoom.NazoFlag;
-			Console.WriteLine("room " + flags[0] + "  isMove " + gui.isMove);
+			Console.WriteLine("room " + flags[0] + "  isMove " + gui.isMove + "  shows " + string.Join(" ", gui.RoomObj[flags[0]].transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.name)));
 			Console.WriteLine("flags " + string.Join(" ", Enumerable.Range(1, flags.Length - 1).Where(i => flags[i] != 0).Select(i => i + "=" + flags[i])));
 			Console.WriteLine("items " + string.Join(" ", gui.LinkItemBox.BoxItemNum));
 		}
@@ -128,5 +136,17 @@ public static class Host
 		}
 		GameObject panels = SceneManager.Roots.FirstOrDefault(r => r.name == "Panels");
 		if (panels != null) Console.WriteLine("open " + string.Join(" ", panels.transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.name)));
+		// The pictures in the open panels and the current room's puzzle layer: hints, cells, dials.
+		foreach (Transform t in new[] { panels?.transform, gui?.PuzzleObj.transform }.Where(r => r != null).SelectMany(Shown))
+		{
+			Sprite sprite = t.GetComponent<Image>()?.sprite;
+			if (sprite != null) Console.WriteLine("image " + t.parent.name + "/" + t.name + ": " + sprite.name);
+		}
+	}
+
+	/// <summary>The objects under t that are shown, parents before children.</summary>
+	private static IEnumerable<Transform> Shown(Transform t)
+	{
+		return t.Cast<Transform>().Where(c => c.gameObject.activeSelf).SelectMany(c => Shown(c).Prepend(c));
 	}
 }

@@ -53,6 +53,13 @@ public abstract class GameTest : IDisposable
 
 	protected static void Tap(string spot) => Host.Call("GuiManager.PushButton", "UIRoot/" + spot);
 
+	/// <summary>Taps the current room's hotspot to that room and waits out a zoom.</summary>
+	protected static void MoveTo(int room)
+	{
+		Tap(Flags[0] + "/" + room);
+		Host.Wait(0.5f);
+	}
+
 	/// <summary>What a tap printed, with the frame after it, where some sounds come.</summary>
 	protected static string TapSounds(string spot) => Printed(() =>
 	{

@@ -15,6 +15,7 @@ public class ItemTests : GameTest
 		Assert.Equal(new[] { 1, 2, 0 }, Box.BoxItemNum[0..3]);
 		Assert.Equal("Item2", Box.ItemBoxObj[1].transform.Find("ItemImage").GetComponent<UnityEngine.UI.Image>().sprite.name);
 
+		MoveTo(1);
 		Assert.Contains("sound se4 1", TapSounds("1/-4"));
 		Assert.Equal(1, Flags[4]);
 		Assert.Equal(0, Box.ItemFlag[1]);
@@ -56,6 +57,7 @@ public class ItemTests : GameTest
 	{
 		Play();
 		Box.GetItem(8);
+		MoveTo(11);
 		Tap("11/-27");
 		Assert.Equal(1, Flags[27]);
 		Assert.True(Active("Rooms/11/J") && Active("Rooms/3/J"));
@@ -82,6 +84,7 @@ public class ItemTests : GameTest
 	{
 		Play();
 		foreach (int piece in new[] { 16, 15, 18 }) Box.GetItem(piece);
+		MoveTo(2);
 		Assert.Contains("sound se4 1", TapSounds("2/-57"));
 		Tap("2/-58");
 		Tap("2/-59");
@@ -94,6 +97,7 @@ public class ItemTests : GameTest
 		Assert.True(Active("Rooms/2/O") && Active("UIRoot/2/14"));
 
 		Box.GetItem(19);
+		MoveTo(15);
 		Assert.Contains("sound se17 1", TapSounds("15/-63"));
 		Assert.Equal(0, Box.ItemFlag[19]);
 		Assert.True(Active("Rooms/15/I") && Active("UIRoot/15/-64"));

@@ -49,6 +49,7 @@ public class PlayTests : GameTest
 	public void TheDoorKeyRunsTheEndingAndItsPanelReturnsToTheTitle()
 	{
 		Play();
+		MoveTo(5);
 		Assert.Contains("sound se20 1", TapSounds("5/-65"));
 		Assert.Equal(0, Flags[65]);
 

@@ -77,6 +77,7 @@ public class PuzzleTests : GameTest
 	public void CapsuleMachineTradesTheLastCoinForItsPrize()
 	{
 		Play();
+		MoveTo(3);
 		Call("PuzzleScript.PushPanelOpenButton", 3);
 		Call("PuzzleScript.PushGachaCoinButton");
 		Assert.False(Puzzle.isGachaPlay);

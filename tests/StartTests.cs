@@ -12,9 +12,10 @@ public class StartTests : GameTest
 		Assert.Equal("(Opening)", Get<TextController>().MainText.text);
 		Assert.False(Active("UIRoot"));
 
-		// The tap ends the intro, but the hotspot it pressed stays locked until the text is gone.
-		Tap("0/3");
+		// A tap ends the intro, but the hotspots stay hidden until the text is gone.
+		Host.Frame(true);
 		Assert.False(Active("Panels/TextUi"));
+		Tap("0/3");
 		Assert.Equal(0, Flags[0]);
 		Host.Wait(0.5f);
 		Assert.True(Gui.isMove && Gui.isTapStart && Active("UIRoot"));
