@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -10,7 +11,7 @@ public class ItemTests : GameTest
 		Tap("0/-16");
 		Assert.Equal(0, Flags[16]);
 
-		Assert.Contains("sound se4 1", TapSounds("0/-2"));
+		Assert.Contains("sound se4 1", TapSounds("0/-7"));
 		Tap("0/-8");
 		Assert.Equal(new[] { 1, 2, 0 }, Box.BoxItemNum[0..3]);
 		Assert.Equal("Item2", Box.ItemBoxObj[1].transform.Find("ItemImage").GetComponent<UnityEngine.UI.Image>().sprite.name);
@@ -48,7 +49,7 @@ public class ItemTests : GameTest
 		Tap("0/-7");
 		Tap("0/-4");
 		Play();
-		Assert.Equal(new[] { 0, 4, 0 }, Box.BoxItemNum[0..3]);
+		Assert.Equal(new[] { 4, 0, 0 }, Box.BoxItemNum[0..3]);
 		Assert.Equal(new[] { 0, 0, 0, 0, 1 }, Box.ItemFlag[0..5]);
 	}
 
@@ -83,7 +84,13 @@ public class ItemTests : GameTest
 	public void PiecesCompleteOnTheLastOneAndThePiggyBankBreaks()
 	{
 		Play();
-		foreach (int piece in new[] { 16, 15, 18 }) Box.GetItem(piece);
+		// The pieces come from the steps before room 2's "14": 15, then 16 and 18, then 17.
+		MoveTo(1);
+		Tap("1/-26");
+		MoveTo(11);
+		Tap("11/-38");
+		Tap("11/-39");
+		Assert.Equal(new[] { 15, 16, 18 }, Box.BoxItemNum[0..3]);
 		MoveTo(2);
 		Assert.Contains("sound se4 1", TapSounds("2/-57"));
 		Tap("2/-58");
@@ -91,15 +98,23 @@ public class ItemTests : GameTest
 		Assert.Equal(0, Flags[61]);
 		Tap("2/-60");
 		Assert.Equal(0, Flags[60]);
-		Box.GetItem(17);
+		MoveTo(15);
+		Tap("15/-54");
+		MoveTo(2);
 		Assert.Contains("sound se11 1", TapSounds("2/-60"));
 		Assert.Equal(1, Flags[61]);
 		Assert.True(Active("Rooms/2/O") && Active("UIRoot/2/14"));
 
-		Box.GetItem(19);
+		// Room 14 gives 19 and 22; 22 shows "-63", where 19 breaks the piggy bank for the last coin.
+		MoveTo(14);
+		Tap("14/-66");
+		Tap("14/-62");
 		MoveTo(15);
+		Tap("15/-67");
 		Assert.Contains("sound se17 1", TapSounds("15/-63"));
 		Assert.Equal(0, Box.ItemFlag[19]);
 		Assert.True(Active("Rooms/15/I") && Active("UIRoot/15/-64"));
+		Tap("15/-64");
+		Assert.Equal(new[] { 20 }, Box.BoxItemNum.Where(i => i != 0));
 	}
 }

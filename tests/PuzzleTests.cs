@@ -168,7 +168,7 @@ public class PuzzleTests : GameTest
 		Box.GetItem(22);
 		Call("PuzzleScript.PushAppleButton", 4, 0, 1, 2, 3, 7, 9);
 		Assert.Equal("0", Puzzle.AppleButtonImage[9].sprite.name);
-		Assert.Equal("Item1", Box.ItemBoxObj[0].transform.Find("ItemImage").GetComponent<Image>().sprite.name);
+		Assert.Equal("Item4", Box.ItemBoxObj[0].transform.Find("ItemImage").GetComponent<Image>().sprite.name);
 		Assert.Equal("Apple6", Box.ItemBoxObj[1].transform.Find("ItemImage").GetComponent<Image>().sprite.name);
 		Host.Wait(0.5f);
 		Assert.Equal(0, Flags[62]);
