@@ -277,6 +277,7 @@ public static class Scenes
 		howTo.LinkTitleScript = title;
 		howTo.HowToRootObj = root;
 		howTo.StartMenuObj = Obj("StartMenu", panels);
+		Obj("StartButton", howTo.StartMenuObj).AddComponent<Button>();
 		howTo.HowToText = new[] { Txt("Text0", root), Txt("Text1", root) };
 		howTo.HowToTextJ = new[] { "（遊び方１）", "（遊び方２）" };
 		howTo.HowToTextE = new[] { "(How to play 1)", "(How to play 2)" };

@@ -1,7 +1,9 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 /// <summary>
-/// タイトル画面. Plays the title scene's sounds for HowToScript, as SoundScript does in the game.
+/// タイトル画面. Plays the title scene's sounds for HowToScript, as SoundScript does in the game,
+/// and its start menu's start button loads the game scene.
 /// </summary>
 public class TitleScript : MonoBehaviour {
 
@@ -10,5 +12,10 @@ public class TitleScript : MonoBehaviour {
 
 	public void PlaySound(int index, float volume){
 		SEAudioSource.PlayOneShot(SoundClip[index], volume);
+	}
+
+	//スタートボタン
+	public void PushStartButton(){
+		SceneManager.LoadScene("Game");
 	}
 }

@@ -25,9 +25,11 @@ public class PlayTests : GameTest
 	}
 
 	[Fact]
-	public void QuitTakesASecondPressWithinThePromptThenGoesThroughTheAdToTheTitle()
+	public void QuitTakesASecondPressWithinThePromptThenGoesThroughTheAdToTheTitleAndBack()
 	{
 		Play();
+		MoveTo(3);
+		Tap("3/-25");
 		Host.Frame(false, KeyCode.Escape);
 		Assert.True(Active("Panels/Quit"));
 		Host.Wait(3.1f);
@@ -38,6 +40,9 @@ public class PlayTests : GameTest
 		Assert.Equal("Inter", Host.Scene);
 		Call("InterScript.SetLoadTitle");
 		Assert.Equal("Title", Host.Scene);
+		Call("TitleScript.PushStartButton");
+		Assert.Equal(Scenes.Game, Host.Scene);
+		Assert.True(Flags[0] == 3 && Flags[25] == 1 && Box.BoxItemNum[0] == 3);
 
 		Play();
 		Host.Frame(false, KeyCode.Escape);
