@@ -122,7 +122,7 @@ public static class Host
 		if (gui != null)
 		{
 			int[] flags = gui.LinkChangeRoom.NazoFlag;
-			Console.WriteLine("room " + flags[0] + "  isMove " + gui.isMove + "  shows " + string.Join(" ", gui.RoomObj[flags[0]].transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.name)));
+			Console.WriteLine("room " + flags[0] + "  isMove " + gui.isMove + "  shows " + string.Join(" ", ShownChildren(gui.RoomObj[flags[0]].transform).Select(t => t.name)));
 			Console.WriteLine("flags " + string.Join(" ", Enumerable.Range(1, flags.Length - 1).Where(i => flags[i] != 0).Select(i => i + "=" + flags[i])));
 			Console.WriteLine("items " + string.Join(" ", gui.LinkItemBox.BoxItemNum));
 		}
@@ -135,7 +135,7 @@ public static class Host
 			if (go.transform.localScale.x != 1f) Console.WriteLine(FormattableString.Invariant($"scale {go.name}: {go.transform.localScale.x}"));
 		}
 		GameObject panels = SceneManager.Roots.FirstOrDefault(r => r.name == "Panels");
-		if (panels != null) Console.WriteLine("open " + string.Join(" ", panels.transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.name)));
+		if (panels != null) Console.WriteLine("open " + string.Join(" ", ShownChildren(panels.transform).Select(t => t.name)));
 		// The pictures in the open panels and the current room's puzzle layer: hints, cells, dials.
 		foreach (Transform t in new[] { panels?.transform, gui?.PuzzleObj.transform }.Where(r => r != null).SelectMany(Shown))
 		{
@@ -147,6 +147,11 @@ public static class Host
 	/// <summary>The objects under t that are shown, parents before children.</summary>
 	private static IEnumerable<Transform> Shown(Transform t)
 	{
-		return t.Cast<Transform>().Where(c => c.gameObject.activeSelf).SelectMany(c => Shown(c).Prepend(c));
+		return ShownChildren(t).SelectMany(c => Shown(c).Prepend(c));
+	}
+
+	private static IEnumerable<Transform> ShownChildren(Transform t)
+	{
+		return t.Cast<Transform>().Where(c => c.gameObject.activeSelf);
 	}
 }
