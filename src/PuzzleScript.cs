@@ -1222,6 +1222,7 @@ public class PuzzleScript : MonoBehaviour {
 	public void PushBatuButton(){
 		BookKeyObj.SetActive(false);
 		LinkGuiManager.isMove = true;
+		LinkGuiManager.RoomUIObj[7].transform.Find("0").gameObject.SetActive(true);
 	}
 
 	/// <summary>

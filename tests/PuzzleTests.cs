@@ -184,6 +184,9 @@ public class PuzzleTests : GameTest
 	{
 		Play();
 		Call("PuzzleScript.PushBookKeyButton");
+		Call("PuzzleScript.PushBatuButton");
+		Assert.True(!Active("Panels/BookKey") && Gui.isMove && Active("UIRoot/7/0"));
+		Call("PuzzleScript.PushBookKeyButton");
 		Call("PuzzleScript.PushBookKeyDialButton", 0, 0, 0, 0, 0, 1, 1, 1, 1, 2);
 		Assert.Contains("sound se10 1", Printed(() => Call("PuzzleScript.PushBookKeyOKButton")));
 		Call("PuzzleScript.PushBookKeyDialButton", 2);
