@@ -100,7 +100,7 @@ public static class Scenes
 
 			// Hotspots: room numbers move (a zoom into a higher room), minus numbers are flags.
 			GameObject spots = Obj(r.ToString(), uiRoot);
-			for (int h = -67; h < RoomCount; h++)
+			for (int h = -90; h < RoomCount; h++)
 			{
 				Image spot = Img(h.ToString(), spots, "Waku");
 				if (h > r) spot.gameObject.tag = "Zoom";

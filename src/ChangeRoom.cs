@@ -22,9 +22,9 @@ public class ChangeRoom : MonoBehaviour
 	{
 
 		// Slot 0 holds the current room number (CoWarpZone writes the room index there); slots 1
-		// to 69 are puzzle flags. Every index passed to PlayerPrefsSetInt or SetChangeRoom must be
+		// to 114 are puzzle flags. Every index passed to PlayerPrefsSetInt or SetChangeRoom must be
 		// below this length.
-		NazoFlag = new int[70];
+		NazoFlag = new int[115];
 
 		//データ保存のロード
 		int ResetData = PlayerPrefs.GetInt("ResetData", 0);
@@ -165,7 +165,7 @@ public class ChangeRoom : MonoBehaviour
 	/// </summary>
 	public void SetChangeRoom(int f)
 	{
-		// f must be 1 to 69. Index 0 is the room number and would be overwritten with
+		// f must be 1 to 114. Index 0 is the room number and would be overwritten with
 		// RoomChangeNum.
 		NazoFlag[f] = RoomChangeNum;
 		PlayerPrefs.SetInt("NazoFlag" + f, NazoFlag[f]);

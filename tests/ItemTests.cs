@@ -22,6 +22,9 @@ public class ItemTests : GameTest
 		Assert.Equal(0, Box.ItemFlag[1]);
 		Assert.Equal(new[] { 0, 2, 0 }, Box.BoxItemNum[0..3]);
 		Assert.True(Active("Rooms/1/B") && !Active("UIRoot/1/-4"));
+
+		Tap("1/-90");
+		Assert.Equal(1, PlayerPrefs.GetInt("NazoFlag90", 0));
 	}
 
 	[Fact]
