@@ -195,8 +195,8 @@ public class HintScript : MonoBehaviour
 		}
 
 		PageText.text = 1 + "/" + p.Length.ToString();
-		// The Next button is only switched on when there is a second page.
-		if (p.Length > 1) NextButton.SetActive(true);
+		// The Next button is only shown when there is a second page.
+		NextButton.SetActive(p.Length > 1);
 
 		PreButton.SetActive(false);
 		PageNum = 0;
