@@ -596,7 +596,6 @@ public class GuiManager : MonoBehaviour {
             if (cnum == 8 || cnum == 20)
             {																
                 int Num = LinkChangeRoom.NazoFlag[0];
-                int cNum = cnum;
                 GameObject Master = LinkPuzzleScript.HashiraDialObj;
                 int targetobjindex = Master.transform.GetSiblingIndex();
                 GameObject targetrootobj = Master.transform.parent.gameObject;
@@ -605,8 +604,8 @@ public class GuiManager : MonoBehaviour {
 
                 Master.SetActive(true);
                 Master.transform.SetAsLastSibling();
-                RoomObj[cNum].transform.SetAsLastSibling();
-                StartCoroutine(CoChangeSibling(Num, cNum , Master, targetobjindex, targetrootobj));
+                RoomObj[cnum].transform.SetAsLastSibling();
+                StartCoroutine(CoChangeSibling(Num, cnum , Master, targetobjindex, targetrootobj));
             }
         }
     }
