@@ -1023,8 +1023,7 @@ public class PuzzleScript : MonoBehaviour {
 		// Apples currently shown are counted first. A new apple is added only when fewer than 6
 		// are shown, so at most 6 can be active.
 		for(int i = 0; i < 11; i++){
-			string ns = string.Empty + i;
-			if(LinkGuiManager.RoomObj[2].transform.Find(ns).gameObject.activeSelf){
+			if(LinkGuiManager.RoomObj[2].transform.Find(i.ToString()).gameObject.activeSelf){
 				applecount++;
 			}
 		}
